@@ -1,0 +1,41 @@
+using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+
+namespace HL7.NET_client
+{
+  internal class Client
+  {
+    private static void Main()
+    {
+      ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(Client.ValidateRemoteCertificate);
+      Application.EnableVisualStyles();
+      Application.Run(new HL7Exchange());
+    }
+
+    private static bool ValidateRemoteCertificate(
+      object sender,
+      X509Certificate certificate,
+      X509Chain chain,
+      SslPolicyErrors policyErrors)
+    {
+      string str1 = "CN=Entrust Certification Authority - L1C, O=Entrust, Inc., OU=www.entrust.net/rpa is incorporated by reference, C=US";
+      string str2 = "CN=hl7gateway.example";
+      bool flag = false;
+      switch (policyErrors)
+      {
+        case SslPolicyErrors.None:
+          return true;
+        case SslPolicyErrors.RemoteCertificateChainErrors:
+          if (certificate.Subject != str2 || certificate.Issuer != str1)
+            flag = true;
+          break;
+        default:
+          flag = true;
+          break;
+      }
+      return !flag;
+    }
+  }
+}
