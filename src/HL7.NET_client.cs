@@ -20,7 +20,7 @@ namespace HL7.NET_client
       X509Chain chain,
       SslPolicyErrors policyErrors)
     {
-      string str1 = "CN=Entrust Certification Authority - L1C, O=Entrust, Inc., OU=www.entrust.net/rpa is incorporated by reference, C=US";
+      string str1 = "CN=Entrust Certification Authority - L1C, O=\"Entrust, Inc.\", OU=www.entrust.net/rpa is incorporated by reference, C=US";
       string str2 = "CN=hl7gateway.example";
       bool flag = false;
       switch (policyErrors)
