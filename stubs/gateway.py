@@ -1,0 +1,15 @@
+# Stand-in for the HL7 gateway, which can't be had here.
+from http.server import BaseHTTPRequestHandler, HTTPServer
+
+
+class Gateway(BaseHTTPRequestHandler):
+    def do_POST(self):
+        msh = self.rfile.read(int(self.headers['Content-Length'])).decode().splitlines()[0].split('|')
+        msh[2:4], msh[4:6] = msh[4:6], msh[2:4]
+        msh[8] = 'ACK'
+        self.send_response(200)
+        self.end_headers()
+        self.wfile.write(('|'.join(msh) + '\rMSA|AA|' + msh[9]).encode())
+
+
+HTTPServer(('localhost', 8443), Gateway).serve_forever()
