@@ -1,11 +1,10 @@
-# Stand-in for the HL7 gateway, which can't be had here.
+# Stand-in for the HL7 gateway.
 from http.server import BaseHTTPRequestHandler, HTTPServer
 
 
 class Gateway(BaseHTTPRequestHandler):
     def do_POST(self):
         msh = self.rfile.read(int(self.headers['Content-Length'])).decode().splitlines()[0].split('|')
-        msh[2:4], msh[4:6] = msh[4:6], msh[2:4]
         msh[8] = 'ACK'
         self.send_response(200)
         self.end_headers()

@@ -10,7 +10,7 @@ internal class Tests
     {
       var controls = Application.OpenForms[0].Controls;
       controls[3].Text = "http://localhost:8443/";
-      controls[0].Text = "MSH|^~\\&|Client|Ward|Gateway|Lab|||ADT^A01|T1\rPID|1";
+      controls[0].Text = "MSH|^~\\&|||||||ADT^A01|T1";
       ((Button)controls[1]).PerformClick();
       Environment.Exit(controls[2].Text.Contains("MSA|AA|T1") ? 0 : 1);
     };
