@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
@@ -28,7 +29,7 @@ namespace HL7.NET_client
         case SslPolicyErrors.None:
           return true;
         case SslPolicyErrors.RemoteCertificateChainErrors:
-          if (certificate.Subject != str2 || certificate.Issuer != str1)
+          if (certificate.Subject != str2 || certificate.Issuer != str1 || chain.ChainStatus.Any(s => (s.Status & (X509ChainStatusFlags.UntrustedRoot | X509ChainStatusFlags.PartialChain | X509ChainStatusFlags.NotSignatureValid)) != 0))
             flag = true;
           break;
         default:
