@@ -10,7 +10,7 @@ namespace HL7.NET_client
   {
     private static void Main()
     {
-      ServicePointManager.ServerCertificateValidationCallback += new RemoteCertificateValidationCallback(Client.ValidateRemoteCertificate);
+      ServicePointManager.ServerCertificateValidationCallback += ValidateRemoteCertificate;
       Application.EnableVisualStyles();
       Application.Run(new HL7Exchange());
     }
