@@ -21,15 +21,15 @@ namespace HL7.NET_client
       X509Chain chain,
       SslPolicyErrors policyErrors)
     {
-      string str1 = "CN=Entrust Certification Authority - L1C, O=\"Entrust, Inc.\", OU=www.entrust.net/rpa is incorporated by reference, C=US";
-      string str2 = "CN=hl7gateway.example";
+      string gatewayIssuer = "CN=Entrust Certification Authority - L1C, O=\"Entrust, Inc.\", OU=www.entrust.net/rpa is incorporated by reference, C=US";
+      string gatewaySubject = "CN=hl7gateway.example";
       bool flag = false;
       switch (policyErrors)
       {
         case SslPolicyErrors.None:
           return true;
         case SslPolicyErrors.RemoteCertificateChainErrors:
-          if (certificate.Subject != str2 || certificate.Issuer != str1 || chain.ChainStatus.Any(s => (s.Status & (X509ChainStatusFlags.UntrustedRoot | X509ChainStatusFlags.PartialChain | X509ChainStatusFlags.NotSignatureValid)) != 0))
+          if (certificate.Subject != gatewaySubject || certificate.Issuer != gatewayIssuer || chain.ChainStatus.Any(s => (s.Status & (X509ChainStatusFlags.UntrustedRoot | X509ChainStatusFlags.PartialChain | X509ChainStatusFlags.NotSignatureValid)) != 0))
             flag = true;
           break;
         default:
