@@ -23,20 +23,20 @@ namespace HL7.NET_client
     {
       string gatewayIssuer = "CN=Entrust Certification Authority - L1C, O=\"Entrust, Inc.\", OU=www.entrust.net/rpa is incorporated by reference, C=US";
       string gatewaySubject = "CN=hl7gateway.example";
-      bool flag = false;
+      bool refused = false;
       switch (policyErrors)
       {
         case SslPolicyErrors.None:
           return true;
         case SslPolicyErrors.RemoteCertificateChainErrors:
           if (certificate.Subject != gatewaySubject || certificate.Issuer != gatewayIssuer || chain.ChainStatus.Any(s => (s.Status & (X509ChainStatusFlags.UntrustedRoot | X509ChainStatusFlags.PartialChain | X509ChainStatusFlags.NotSignatureValid)) != 0))
-            flag = true;
+            refused = true;
           break;
         default:
-          flag = true;
+          refused = true;
           break;
       }
-      return !flag;
+      return !refused;
     }
   }
 }
